@@ -34,8 +34,8 @@ public class DamagePercentage : MonoBehaviour {
 		GetPressed += 1;
 		if (GetPressed > 0 && GetPressed <= MaxSkillPoints) {
 			PlayerPrefs.SetFloat ("SkillTreeDamage", (2.5f) * GetPressed);
-			// The shown count is StageCount plus GetPressed, taken before StageCount is increased.
-			StageCounterTxt.text = (StageCounterTxt.GetComponent<SkillTreeStage>().StageCount + GetPressed).ToString ("") + "/4";
+			// The shown count is the presses placed, 1/4 to 4/4.
+			StageCounterTxt.text = GetPressed.ToString ("") + "/4";
 			StageCounterTxt.GetComponent<SkillTreeStage>().StageCount += 1;
 			gameObject.GetComponent<Image> ().color = Color.red;
 		}

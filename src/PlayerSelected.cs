@@ -134,9 +134,9 @@ if(LastSceneInt == 50){
 		PowerFunc(101, true);
 	}
 	
-	// StandUpChallangeStage0 indexes EasyFighters directly. It must be below the list's count, or
-	// indexing throws.
-	int StandUpINt = PlayerPrefs.GetInt("StandUpChallangeStage0");
+	// StandUpChallangeStage1 is the first opponent StandUpChallange drew and announced; it indexes
+	// EasyFighters directly. It must be below the list's count, or indexing throws.
+	int StandUpINt = PlayerPrefs.GetInt("StandUpChallangeStage1");
 	if(PlayerPrefs.GetInt("HardCore") == 1){
 		ChallangeGO = HardCoreChallangeGO;
 	}else{

@@ -40,7 +40,7 @@ public class SelectionALLPlayers : MonoBehaviour {
 		{
 			// The own-fighter slot is built from the saved player stats. It has no entry in
 			// ALLPlayers.
-			gameObject.GetComponent<CreatePrefabPlayer>().CreatePlayerFunc(14, true, "");
+			gameObject.GetComponent<CreatePrefabPlayer>().CreatePlayerFunc(99, true, "");
 			gameObject.GetComponent<CareerSelection>().YourPlayerBool = true;
 			gameObject.GetComponent<CareerSelection>().PlayerCreation();
 
@@ -78,7 +78,7 @@ public class SelectionALLPlayers : MonoBehaviour {
 
 		if (Player1SwapInt == ALLPlayers.Length) 
 		{
-			gameObject.GetComponent<CreatePrefabPlayer>().CreatePlayerFunc(14, true, "");
+			gameObject.GetComponent<CreatePrefabPlayer>().CreatePlayerFunc(99, true, "");
 			gameObject.GetComponent<CareerSelection>().YourPlayerBool = true;
 			gameObject.GetComponent<CareerSelection>().PlayerCreation();
 

@@ -208,6 +208,8 @@ public class UnityTestAd : MonoBehaviour {
 					resultBool = true;
 					Debug.Log ("GET REWARD!");
 					this.gameObject.GetComponent<RollGold>().GetGold();
+					RollBorderGO.SetActive(true);
+					StartCoroutine(HideRollBorder());
 					break;
 				case ShowResult.Failed:
 					resultBool = false;

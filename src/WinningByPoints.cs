@@ -113,7 +113,7 @@ public class WinningByPoints : MonoBehaviour {
 		
 		
 		
-		gameObject.GetComponent<StartScript>().DisableAnimations();
+		gameObject.GetComponent<StartFightScript>().DisableAnimations();
 		// WinScript's timer adds Time.deltaTime, which is scaled. At a time scale of 0 it would
 		// never pass its thresholds.
 		Time.timeScale = 1f;

@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class GoldEarnedScript : MonoBehaviour {
+
+	public void ReCalc(){
+		GetComponent<Text>().text = PlayerPrefs.GetInt("Gold").ToString();
+	}
+}
