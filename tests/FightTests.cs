@@ -326,6 +326,10 @@ public class FightTests : SceneTest {
 		Assert.Equal(5, PlayerPrefs.GetInt("CareerStage"));
 		Assert.Equal(2, PlayerPrefs.GetInt("Training"));
 
+		Assert.Equal("LOSE", Board(10, true, _ => { PlayerPrefs.SetInt("CareerStage", 5); PlayerPrefs.SetInt("CareerStageFighter", 5); }).Board.VictoryLooseText.text);
+		Assert.Equal(5, PlayerPrefs.GetInt("CareerStage"));
+		Assert.Equal(10, PlayerPrefs.GetInt("Training"));
+
 		Board(10, false, s => { PlayerPrefs.SetInt("CareerStage", 79); s.Player2Name.text = "Bradley"; });
 		Assert.Equal(1, PlayerPrefs.GetInt("SecondCareer"));
 		Assert.Equal(0, PlayerPrefs.GetInt("CareerStage"));
