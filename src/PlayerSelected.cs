@@ -166,7 +166,7 @@ switch (PowerInt)
 	case 101: //CareerPlayer1
 	if(Player1Bool){
 	Player1Name.text = PlayerPrefs.GetString("Player1Surname");
-	gameObject.GetComponent<RoundPoints>().Player1Name.text = PlayerPrefs.GetString("PlayerSurName");
+	gameObject.GetComponent<RoundPoints>().Player1Name.text = PlayerPrefs.GetString("Player1Surname");
 	string Player1Cloth = PlayerPrefs.GetString("Player1Cloth");
 	Texture Player1ClothTexture = Resources.Load("Cloth/" + Player1Cloth) as Texture;
 	PLayer1Mesh.GetComponent<Renderer>().materials[0].SetTexture("_MainTex", Player1ClothTexture);

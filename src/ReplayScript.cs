@@ -7,7 +7,7 @@ public class ReplayScript : MonoBehaviour {
 	public float ReplayTime = 3.0f;
 
 	/// <summary>
-	/// Shows the replay camera, then hands on to WinScript's camera sequence, as
+	/// Shows the replay camera, then switches it off and hands on to WinScript's camera sequence, as
 	/// WinningByPoints.LastCam does after a decision on points.
 	/// </summary>
 	public void FirsCamStart(bool Player1KO){
@@ -17,6 +17,7 @@ public class ReplayScript : MonoBehaviour {
 
 	IEnumerator EndReplay(){
 		yield return new WaitForSeconds(ReplayTime);
+		ReplayCamGO.SetActive(false);
 		GetComponent<WinScript>().StartWinBoardBool = true;
 	}
 }

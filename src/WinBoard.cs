@@ -46,7 +46,9 @@ public class WinBoard : MonoBehaviour {
 		
 		CashSoundFunc();
 		
-		// The win and lose branches hinge on whether Player1 was knocked out.
+		// The fight went to a decision only once the twelfth round ended.
+		WinningByPointsBool = GameLogicGO.GetComponent<RoundTimer>().RoundsInt > 12;
+		// The win and lose branches hinge on whether Player1 was knocked out or lost on points.
 		bool Player1KOs = GameLogicGO.GetComponent<WinScript>().Player1KOs;
 		if (Player1KOs == true)
 		{

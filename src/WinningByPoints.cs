@@ -92,6 +92,7 @@ public class WinningByPoints : MonoBehaviour {
 			
 			Player1.GetComponent<Animator>().SetBool("DefeatBool", true);
 			Player2.GetComponent<Animator>().Play("VictoryJump");
+			GetComponent<WinScript>().Player1KOs = true;
 			
 			StartCoroutine(StartFirstCam());
 			

@@ -74,6 +74,7 @@ public class FightTests : SceneTest {
 		Assert.Equal("Rocky", Fight(2, _ => { OwnFighter(); PlayerPrefs.SetInt("TOURNAMENTPLAYER", 1000); }).Player1Name.text);
 		Assert.Equal("Miller", Fight(2, _ => PlayerPrefs.SetInt("TOURNAMENTPLAYER", 3)).Player1Name.text);
 		Assert.Equal("Rocky", Fight(15, _ => { OwnFighter(); PlayerPrefs.SetInt("LeaguePlayer", 1000); }).Selected.Player1Name.text);
+		Assert.Equal("Miller", Fight(15, _ => { OwnFighter(); PlayerPrefs.SetInt("LeaguePlayer", 3); }).Player1Name.text);
 	}
 
 	[Fact]
@@ -230,6 +231,11 @@ public class FightTests : SceneTest {
 		Assert.False(s.MainCamera.activeSelf);
 		Assert.True(s.WinCamera2.activeSelf);
 		Assert.False(s.WinCamera1.activeSelf);
+
+		FightScene.RunUntil(() => s.Board.TotalPointsText.text != "");
+		Assert.Equal("LOSE", s.Board.VictoryLooseText.text);
+		Assert.Equal("50", s.Board.VictoryPointsText.text);
+		Assert.Equal(550f, PlayerPrefs.GetFloat("PlayerPoints"));
 	}
 
 	[Fact]
@@ -248,6 +254,7 @@ public class FightTests : SceneTest {
 		FightScene.RunUntil(() => s.Board.TotalPointsText.text != "");
 		Assert.Equal(new[] { "" }, Advertisement.Shown);
 		Assert.False(s.HidePlayerBorder.activeSelf);
+		Assert.False(s.ReplayCam.activeSelf);
 		Assert.Equal("LOSE", s.Board.VictoryLooseText.text);
 		Assert.Equal("50", s.Board.VictoryPointsText.text);
 
@@ -352,6 +359,17 @@ public class FightTests : SceneTest {
 		Board(15, true, league);
 		Assert.Equal(3, PlayerPrefs.GetInt("LeagueAliPoints"));
 		Assert.Equal(1, PlayerPrefs.GetInt("LeagueRockyLooses"));
+
+		// A win on points 6:5, the round clock ending the twelfth round: 2 points and no KO.
+		FightScene f = Fight(15, league);
+		f.Fight.StartFight();
+		Run(2.7f);
+		f.Timer.RoundsInt = 12;
+		f.Points.Player1Points = 6;
+		f.Points.Player2Points = 5;
+		FightScene.RunUntil(() => f.Board.TotalPointsText.text != "");
+		Assert.Equal(2, PlayerPrefs.GetInt("LeagueRockyPoints"));
+		Assert.Equal(0, PlayerPrefs.GetInt("LeagueRockyKOs"));
 	}
 
 	static WinCareerScript Finale(FightScene s) {
