@@ -17,8 +17,8 @@ public class FightTests : SceneTest {
 		return scene;
 	}
 
-	static FightScene Started(int lastScene = 1) {
-		FightScene scene = Fight(lastScene);
+	static FightScene Started(int lastScene = 1, Action<FightScene> before = null) {
+		FightScene scene = Fight(lastScene, before);
 		scene.Fight.StartFight();
 		Run(2.7f);
 		return scene;
@@ -361,9 +361,7 @@ public class FightTests : SceneTest {
 		Assert.Equal(1, PlayerPrefs.GetInt("LeagueRockyLooses"));
 
 		// A win on points 6:5, the round clock ending the twelfth round: 2 points and no KO.
-		FightScene f = Fight(15, league);
-		f.Fight.StartFight();
-		Run(2.7f);
+		FightScene f = Started(15, league);
 		f.Timer.RoundsInt = 12;
 		f.Points.Player1Points = 6;
 		f.Points.Player2Points = 5;
