@@ -38,6 +38,7 @@ private int LastSceneInt;
 
 
 private float MoreDmg;
+private float Player1Defense;
 private float CounterAttackChance;
 private int ColorSwitchInt;
 private string ColorSwitchString;
@@ -47,8 +48,8 @@ private Color HairColorSetup;
 
 /// <summary>
 /// Runs in Awake, so both fighters' looks and stats are applied before any Start. Player 1 is set
-/// up before Player 2 in every branch, because each stat method scales the other fighter's
-/// DamagePercentage by its own Defense.
+/// up before Player 2 in every branch, because AIPlayerStats scales Player 1's DamagePercentage by
+/// the enemy's Defense, and the enemy's by the Defense that Player 1's stat method kept.
 /// </summary>
 void Awake(){
 
@@ -533,9 +534,9 @@ Player1.GetComponent<InputScript>().DefenseF = Defense * (1 + BoostPrefs/100);
 
 }
 
-// Player 1's Defense reduces enemy damage by Defense/500; a Defense of 100 cuts it by 20%. This
-// uses Player 2's value as already set, so enemy stats must be applied first.
-Player2.GetComponent<InputScript>().DamagePercentage = Player2.GetComponent<InputScript>().DamagePercentage * (1 - Defense/500f);
+// Player 1's Defense reduces enemy damage by Defense/500; a Defense of 100 cuts it by 20%. It is
+// kept here and applied when AIPlayerStats sets Player 2's damage, since Player 1 is set up first.
+Player1Defense = Defense;
 
 // The boost is used up by this match and cleared even if it was 0.
 PlayerPrefs.SetInt("BoostUsable", 0);
@@ -550,6 +551,7 @@ int LastScene = PlayerPrefs.GetInt("LastScene");
 
 if(LastScene == 10){ //PACMAN
 
+// Each REDUCEDDAMAGE level cuts the enemy's damage by 2.5%.
 int LIFE = PlayerPrefs.GetInt("REDUCEDDAMAGE");
 float CalculateLife = LIFE;
 CalculateLife *= 2.5f;
@@ -561,7 +563,7 @@ if(LastScene == 50){
 	MoreDmg = 1;
 }
 
-Player2.GetComponent<InputScript>().DamagePercentage =	(15 + Power) * (0.70f + (Speed/500f)) * 0.75f * (1f) * (MoreDmg) * 2.5f * 1.40f * 0.65f;
+Player2.GetComponent<InputScript>().DamagePercentage =	(15 + Power) * (0.70f + (Speed/500f)) * 0.75f * (1 - CalculateLife/100) * (MoreDmg) * 2.5f * 1.40f * 0.65f * (1 - Player1Defense/500f);
 							
 }else{
 	
@@ -570,7 +572,7 @@ Player2.GetComponent<InputScript>().DamagePercentage =	(15 + Power) * (0.70f + (
 }else{
 	MoreDmg = 1;
 }
-	Player2.GetComponent<InputScript>().DamagePercentage =	(15 + Power) * (0.70f + (Speed/500f)) * 0.75f * (1f) * (MoreDmg) * 2.5f * 1.40f * 0.65f;
+	Player2.GetComponent<InputScript>().DamagePercentage =	(15 + Power) * (0.70f + (Speed/500f)) * 0.75f * (1f) * (MoreDmg) * 2.5f * 1.40f * 0.65f * (1 - Player1Defense/500f);
 }
 
 	

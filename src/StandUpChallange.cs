@@ -202,46 +202,46 @@ public class StandUpChallange : MonoBehaviour {
 		}
 		// Must run before SwipeRight at the end, which indexes this list.
 		ChallangeAvaibleCharacters ();
-		int EasyFighter = Random.Range (0, EasyFighters.Count - 1);
+		int EasyFighter = Random.Range (0, EasyFighters.Count);
 		// Each stored stage index refers to the list after earlier picks were removed. It does not
 		// refer to the list as set in the inspector.
 		PlayerPrefs.SetInt ("StandUpChallangeStage1", EasyFighter);
 		YOUFIGHTVS [0].text = EasyFighters [EasyFighter].GetComponent<CareerFighter> ().Surname;
 		// Removing the pick keeps it from being drawn twice in the same tier.
 		EasyFighters.RemoveAt (EasyFighter);
-		int EasyFighter2 = Random.Range (0, EasyFighters.Count - 1);
+		int EasyFighter2 = Random.Range (0, EasyFighters.Count);
 		PlayerPrefs.SetInt ("StandUpChallangeStage2", EasyFighter2);
 		YOUFIGHTVS [1].text = EasyFighters [EasyFighter2].GetComponent<CareerFighter> ().Surname;
 		EasyFighters.RemoveAt (EasyFighter2);
-		int MediumFighter = Random.Range (0, MediumFighters.Count - 1);
+		int MediumFighter = Random.Range (0, MediumFighters.Count);
 		PlayerPrefs.SetInt ("StandUpChallangeStage3", MediumFighter);
 		YOUFIGHTVS [2].text = MediumFighters [MediumFighter].GetComponent<CareerFighter> ().Surname;
 		MediumFighters.RemoveAt (MediumFighter);
-		int MediumFighter2 = Random.Range (0, MediumFighters.Count - 1);
+		int MediumFighter2 = Random.Range (0, MediumFighters.Count);
 		PlayerPrefs.SetInt ("StandUpChallangeStage4", MediumFighter2);
 		YOUFIGHTVS [3].text = MediumFighters [MediumFighter2].GetComponent<CareerFighter> ().Surname;
 		MediumFighters.RemoveAt (MediumFighter2);
-		int MediumFighter3 = Random.Range (0, MediumFighters.Count - 1);
+		int MediumFighter3 = Random.Range (0, MediumFighters.Count);
 		PlayerPrefs.SetInt ("StandUpChallangeStage5", MediumFighter3);
 		YOUFIGHTVS [4].text = MediumFighters [MediumFighter3].GetComponent<CareerFighter> ().Surname;
 		MediumFighters.RemoveAt (MediumFighter3);
-		int HardFighter = Random.Range (0, HardFighters.Count - 1);
+		int HardFighter = Random.Range (0, HardFighters.Count);
 		PlayerPrefs.SetInt ("StandUpChallangeStage6", HardFighter);
 		YOUFIGHTVS [5].text = HardFighters [HardFighter].GetComponent<CareerFighter> ().Surname;
 		HardFighters.RemoveAt (HardFighter);
-		int HardFighter2 = Random.Range (0, HardFighters.Count - 1);
+		int HardFighter2 = Random.Range (0, HardFighters.Count);
 		PlayerPrefs.SetInt ("StandUpChallangeStage7", HardFighter2);
 		YOUFIGHTVS [6].text = HardFighters [HardFighter2].GetComponent<CareerFighter> ().Surname;
 		HardFighters.RemoveAt (HardFighter2);
-		int HardFighter3 = Random.Range (0, HardFighters.Count - 1);
+		int HardFighter3 = Random.Range (0, HardFighters.Count);
 		PlayerPrefs.SetInt ("StandUpChallangeStage8", HardFighter3);
 		YOUFIGHTVS [7].text = HardFighters [HardFighter3].GetComponent<CareerFighter> ().Surname;
 		HardFighters.RemoveAt (HardFighter3);
-		int LegendaryFighter = Random.Range (0, LegendaryFighters.Count - 1);
+		int LegendaryFighter = Random.Range (0, LegendaryFighters.Count);
 		PlayerPrefs.SetInt ("StandUpChallangeStage9", LegendaryFighter);
 		YOUFIGHTVS [8].text = LegendaryFighters [LegendaryFighter].GetComponent<CareerFighter> ().Surname;
 		LegendaryFighters.RemoveAt (LegendaryFighter);
-		int LegendaryFighter2 = Random.Range (0, LegendaryFighters.Count - 1);
+		int LegendaryFighter2 = Random.Range (0, LegendaryFighters.Count);
 		PlayerPrefs.SetInt ("StandUpChallangeStage10", LegendaryFighter2);
 		YOUFIGHTVS [9].text = LegendaryFighters [LegendaryFighter2].GetComponent<CareerFighter> ().Surname;
 		LegendaryFighters.RemoveAt (LegendaryFighter2);

@@ -39,11 +39,12 @@ public class StartFightScript : MonoBehaviour {
 	/// </summary>
 	public void DisableAnimations()
 	{
-		Player1.GetComponent<Animator> ().SetBool ("StayUpKO", true);
-		Player2.GetComponent<Animator> ().SetBool ("StayUpKO", true);
 		GetComponent<PlayerMovement> ().StopMovement ();
 		Player1.GetComponent<Animator>().runtimeAnimatorController = Resources.Load("NewBoxerAC 1") as RuntimeAnimatorController;
 		Player2.GetComponent<Animator>().runtimeAnimatorController = Resources.Load("NewBoxerAC 1") as RuntimeAnimatorController;
+		// Set after the swap, since a new controller starts with its parameters at their defaults.
+		Player1.GetComponent<Animator> ().SetBool ("StayUpKO", true);
+		Player2.GetComponent<Animator> ().SetBool ("StayUpKO", true);
 	}
 	public void StartFight()
 	{

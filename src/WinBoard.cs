@@ -108,14 +108,14 @@ public class WinBoard : MonoBehaviour {
 				int CareerStage = PlayerPrefs.GetInt("CareerStage");
 				
 				// Losing a career fight never writes CareerStage back, so the ++ on it has no
-				// effect; only WinCareer and the +10 training persist.
+				// effect; a loss to the stage fighter clears WinCareer, and any loss gives 2 training.
 				if (CareerStage == PlayerPrefs.GetInt("CareerStageFighter"))
 				{
 					CareerStage++;
-					PlayerPrefs.SetInt("WinCareer", 1);
+					PlayerPrefs.SetInt("WinCareer", 0);
 					
 					int Training = PlayerPrefs.GetInt("Training");
-					Training = Training + 10;
+					Training = Training + 2;
 					PlayerPrefs.SetInt("Training", Training);
 				}
 				else

@@ -231,6 +231,8 @@ public class placedskillpoints : MonoBehaviour {
 
 						ButtonCount = 0;
 						ButtonTextCounter.text = ButtonCount.ToString ("") + "/" + BtnMaxStack.ToString ("");
+						StageCounter.GetComponent<Text> ().text = StageCounter.GetComponent<StageScript> ().StagePoinCount.ToString ("");
+						ActivateOrDiactivateLine (); 
 					GesSkillPoints.GetComponent<Text> (). text = "Skillpoints: "+ GesSkillPoints.GetComponent<skillpoints>().Skillpoints.ToString("");
 					}
 				}}

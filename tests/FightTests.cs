@@ -56,6 +56,8 @@ public class FightTests : SceneTest {
 		Assert.Equal(60, s.Player2Mesh.GetComponent<SkinnedMeshRenderer>().GetBlendShapeWeight(6));
 		Assert.Equal(1.02f, s.Player1.transform.localScale.y);
 		Assert.Equal(55, s.Player2.GetComponent<HealthScript>().lifePercentage);
+		// Miller's Defense, 60 raised to 66 by his boost, cuts Stone's damage by 13.2%.
+		Assert.Equal(s.Player2.GetComponent<AI>().StartDamagePercentage * 0.868f, s.Player2.GetComponent<InputScript>().DamagePercentage, 3);
 
 		StandIn.Frame(0.1f);
 		Assert.Equal(66, s.Player1.GetComponent<HealthScript>().life, 3);
@@ -83,9 +85,12 @@ public class FightTests : SceneTest {
 			SetStats("Player", 50);
 			PlayerPrefs.SetInt("LIFE", 4);
 			PlayerPrefs.SetInt("BoostUsable", 20);
+			PlayerPrefs.SetInt("REDUCEDDAMAGE", 4);
 		});
 
 		Assert.Equal(60.5f, s.Player1.GetComponent<HealthScript>().lifePercentage, 3);
+		// Four reduced-damage levels and a Defense of 50 each cut the enemy's damage by 10%.
+		Assert.Equal(s.Player2.GetComponent<AI>().StartDamagePercentage * 0.81f, s.Player2.GetComponent<InputScript>().DamagePercentage, 3);
 		Assert.Equal(0, PlayerPrefs.GetInt("BoostUsable"));
 	}
 
@@ -335,7 +340,8 @@ public class FightTests : SceneTest {
 
 		Assert.Equal("LOSE", Board(10, true, _ => { PlayerPrefs.SetInt("CareerStage", 5); PlayerPrefs.SetInt("CareerStageFighter", 5); }).Board.VictoryLooseText.text);
 		Assert.Equal(5, PlayerPrefs.GetInt("CareerStage"));
-		Assert.Equal(10, PlayerPrefs.GetInt("Training"));
+		Assert.Equal(2, PlayerPrefs.GetInt("Training"));
+		Assert.Equal(0, PlayerPrefs.GetInt("WinCareer"));
 
 		Board(10, false, s => { PlayerPrefs.SetInt("CareerStage", 79); s.Player2Name.text = "Bradley"; });
 		Assert.Equal(1, PlayerPrefs.GetInt("SecondCareer"));

@@ -151,6 +151,14 @@ public class MenuTests : SceneTest {
 		Assert.Equal("Boxer Boxer1", c.Player1NameTxt.text);
 		Assert.Equal("400", c.Player1TotalStrengthText.text);
 		Assert.Equal(1, PlayerPrefs.GetInt("StandUpPlayer"));
+
+		// The last fighter of a tier can be drawn too.
+		bool lastDrawn = false;
+		for (int i = 0; i < 30 && !lastDrawn; i++) {
+			StandIn.NewScene();
+			lastDrawn = ChallangeScreen().YOUFIGHTVS.Exists(text => text.text == "Easy2");
+		}
+		Assert.True(lastDrawn);
 	}
 
 	[Fact]

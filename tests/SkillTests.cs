@@ -137,5 +137,7 @@ public class SkillTests : SceneTest {
 		Assert.Equal(2, button.StageCounter.GetComponent<StageScript>().StagePoinCount);
 		Assert.Equal("0/2", button.ButtonTextCounter.text);
 		Assert.Equal(Color.gray, button.GetComponent<Image>().color);
+		Assert.Equal("2", button.StageCounter.GetComponent<Text>().text);
+		Assert.False(button.NextStageButton1.GetComponent<Button>().enabled);
 	}
 }
