@@ -333,10 +333,10 @@ public class CreatePrefabPlayer : MonoBehaviour
     /// Sets the fat, muscle and slim weights on one fighter without touching textures, hair or
     /// beard.
     /// </summary>
-    void PlayerBody(bool Player1Boooool, float muscle, float fat, float slim)
+    void PlayerBody(bool Player1Bool, float muscle, float fat, float slim)
     {
 
-        if (Player1Boooool == true)
+        if (Player1Bool == true)
         {
             PLayer1Mesh.GetComponent<SkinnedMeshRenderer>().SetBlendShapeWeight(5, fat);
             PLayer1Mesh.GetComponent<SkinnedMeshRenderer>().SetBlendShapeWeight(6, muscle);

@@ -453,8 +453,8 @@ if (PlayerPrefs.GetFloat("PlayerHeight") == 0){
 	/// <summary>
 	/// Blend shape slots 5, 6 and 7 are fat, muscle and slim, the same order used in PowerFunc.
 	/// </summary>
-	private void PlayerBody(bool Player1Boooool, float muscle, float fat, float slim){
-			if(Player1Boooool){
+	private void PlayerBody(bool Player1Bool, float muscle, float fat, float slim){
+			if(Player1Bool){
 			PLayer1Mesh.GetComponent<SkinnedMeshRenderer>().SetBlendShapeWeight(5, fat);
 			PLayer1Mesh.GetComponent<SkinnedMeshRenderer>().SetBlendShapeWeight(6, muscle);
 			PLayer1Mesh.GetComponent<SkinnedMeshRenderer>().SetBlendShapeWeight(7, slim);

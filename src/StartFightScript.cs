@@ -16,7 +16,7 @@ public class StartFightScript : MonoBehaviour {
 	/// Runs after the intro delay. Rings the bell, then enables the timer, AI, movement and input,
 	/// and lifts the attack lock.
 	/// </summary>
-	IEnumerator EneableALl(float waitTime)
+	IEnumerator EnableAll(float waitTime)
 	{
 		yield return new WaitForSeconds(waitTime);
 		SoundsGO.GetComponent<Sounds> ().BoxingBell ();
@@ -63,6 +63,6 @@ public class StartFightScript : MonoBehaviour {
 		Player2.transform.eulerAngles = Player2Rotation;
 	
 		// 2.5 seconds leaves time for the logo animation before controls and AI switch on.
-		StartCoroutine(EneableALl(2.5f));
+		StartCoroutine(EnableAll(2.5f));
 	}
 }

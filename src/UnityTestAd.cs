@@ -73,10 +73,10 @@ public class UnityTestAd : MonoBehaviour {
 	public void TestUnityIsReady()
 	{
 		Advertisement.Initialize(ADSID,false);
-		StartCoroutine(IsUNityADSRDY());
+		StartCoroutine(IsUnityAdsReady());
 	}
 	
-	IEnumerator IsUNityADSRDY()
+	IEnumerator IsUnityAdsReady()
 	{
 		while (!Advertisement.isReady())
 		{
@@ -181,7 +181,7 @@ public class UnityTestAd : MonoBehaviour {
 		{
 			Advertisement.Initialize(ADSID,false);
 			// Shows the not-ready message for 2.5 seconds instead of waiting for the zone.
-			StartCoroutine(WaitSomeSecounds());
+			StartCoroutine(WaitSomeSeconds());
 		}
 		return false;
 	}
@@ -229,12 +229,12 @@ public class UnityTestAd : MonoBehaviour {
 		else
 		{
 			Advertisement.Initialize(ADSID,false);
-			StartCoroutine(WaitSomeSecounds());
+			StartCoroutine(WaitSomeSeconds());
 		}
 		return false;
 	}
 
-	IEnumerator WaitSomeSecounds()
+	IEnumerator WaitSomeSeconds()
 	{
 		NotReadyText.SetActive(true);
 

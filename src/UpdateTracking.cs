@@ -76,14 +76,14 @@ public class UpdateTracking : MonoBehaviour {
 		form.AddField("Skilltree",Skilltree);
 
 		WWW w = new WWW("http://203.0.113.10/Bigupload.php",form);
-		StartCoroutine(Update(w));
+		StartCoroutine(Upload(w));
 
 	}
 
 	/// <summary>
 	/// Runs only from Awake, so the upload happens once per time this object is created.
 	/// </summary>
-	IEnumerator Update(WWW w)
+	IEnumerator Upload(WWW w)
 	{
 
 		yield return w;
