@@ -106,10 +106,10 @@ if(LastSceneInt == 15){
 	
 	// Entering a league match advances GameDays by one and marks the league as started. Loading
 	// this scene twice counts two days.
-	int GaDays = PlayerPrefs.GetInt("GameDays");
-	GaDays++;
+	int GameDays = PlayerPrefs.GetInt("GameDays");
+	GameDays++;
 	PlayerPrefs.SetInt("LeagueGameStarted", 1);
-	PlayerPrefs.SetInt("GameDays", GaDays);
+	PlayerPrefs.SetInt("GameDays", GameDays);
 }
 
 if(LastSceneInt == 16){
@@ -121,9 +121,9 @@ if(LastSceneInt == 16){
 	PowerFunc(100, false);
 	
 	// Each play-off match increments PlayOFFStage and clears WinPlayOFFS before the fight begins.
-	int PlaOFFS = PlayerPrefs.GetInt("PlayOFFStage");
-	PlaOFFS++;
-	PlayerPrefs.SetInt("PlayOFFStage", PlaOFFS);
+	int PlayOFFStage = PlayerPrefs.GetInt("PlayOFFStage");
+	PlayOFFStage++;
+	PlayerPrefs.SetInt("PlayOFFStage", PlayOFFStage);
 	PlayerPrefs.SetInt("WinPlayOFFS", 0);
 
 }
@@ -137,7 +137,7 @@ if(LastSceneInt == 50){
 	
 	// StandUpChallangeStage1 is the first opponent StandUpChallange drew and announced; it indexes
 	// EasyFighters directly. It must be below the list's count, or indexing throws.
-	int StandUpINt = PlayerPrefs.GetInt("StandUpChallangeStage1");
+	int StandUpInt = PlayerPrefs.GetInt("StandUpChallangeStage1");
 	if(PlayerPrefs.GetInt("HardCore") == 1){
 		ChallangeGO = HardCoreChallangeGO;
 	}else{
@@ -145,8 +145,8 @@ if(LastSceneInt == 50){
 	}
 	// StartCareerFight must run before RemoveAt, because the index refers to the list before
 	// removal. The removal also shifts every later fighter down by one.
-	ChallangeGO.GetComponent<StandUpChallange>().EasyFighters[StandUpINt].GetComponent<CareerFighter>().StartCareerFight(false, true);
-	ChallangeGO.GetComponent<StandUpChallange>().EasyFighters.RemoveAt(StandUpINt);
+	ChallangeGO.GetComponent<StandUpChallange>().EasyFighters[StandUpInt].GetComponent<CareerFighter>().StartCareerFight(false, true);
+	ChallangeGO.GetComponent<StandUpChallange>().EasyFighters.RemoveAt(StandUpInt);
 	PowerFunc(100, false);
 }
 
@@ -177,11 +177,11 @@ switch (PowerInt)
 // never requested. A weight of 50 or more always uses NormalTextures[3], so that array needs at
 // least four entries.
 if(PlayerPrefs.GetFloat("Player1Fat") < 50){
-	int NormalIntInt = PlayerPrefs.GetInt("Player1Definition");
-	if(NormalIntInt == 0){
-		NormalIntInt = 1;
+	int NormalInt = PlayerPrefs.GetInt("Player1Definition");
+	if(NormalInt == 0){
+		NormalInt = 1;
 	}
-	Texture NormalTexture = Resources.Load("Normals/BodyNormal" + NormalIntInt.ToString("")) as Texture;
+	Texture NormalTexture = Resources.Load("Normals/BodyNormal" + NormalInt.ToString("")) as Texture;
 	PLayer1Mesh.GetComponent<Renderer>().materials[1].SetTexture("_NormalMap", NormalTexture);
 }else{
 	PLayer1Mesh.GetComponent<Renderer>().materials[1].SetTexture("_NormalMap", NormalTextures[3]);
@@ -233,10 +233,8 @@ ColorSwitchFunc();
 // The permanent boost is a percentage stored per surname. For example, a boost of 10 turns 80 into
 // 88.
 int TempPermanent = PlayerPrefs.GetInt(PlayerPrefs.GetString("Player1Surname") + "PermanentBoost");
-// The names are swapped, so TempPower holds health and TempLife holds power. The swap is undone by
-// the order of arguments to PlayerStats.
-float TempPower = PlayerPrefs.GetFloat("Player1Health");
-float TempLife = PlayerPrefs.GetFloat("Player1Power");
+float TempLife = PlayerPrefs.GetFloat("Player1Health");
+float TempPower = PlayerPrefs.GetFloat("Player1Power");
 float TempDefense = PlayerPrefs.GetFloat("Player1Defense");
 float TempStamina = PlayerPrefs.GetFloat("Player1Stamina");
 float TempSpeed = PlayerPrefs.GetFloat("Player1Speed");
@@ -247,7 +245,7 @@ TempLife = TempLife * (100 + TempPermanent)/100;
 TempDefense = TempDefense * (100 + TempPermanent)/100;
 TempStamina = TempStamina * (100 + TempPermanent)/100;
 TempSpeed = TempSpeed * (100 + TempPermanent)/100;
-	PlayerStats(TempLife, TempPower, TempDefense, TempStamina, TempSpeed);
+	PlayerStats(TempPower, TempLife, TempDefense, TempStamina, TempSpeed);
 	
 
 	}
@@ -425,17 +423,15 @@ ColorSwitchFunc();
 	Player1Beard[PlayerPrefs.GetInt("BeardStyle")].GetComponent<Renderer>().materials[0].SetColor("_Color", HairColorSetup);
 	}
 
-float HighPlayerHeight;
+float PlayerHeight;
 
 // A stored height of 0, meaning unset, falls back to 0.9875.
 if (PlayerPrefs.GetFloat("PlayerHeight") == 0){
-	HighPlayerHeight = 0.9875f;
+	PlayerHeight = 0.9875f;
 } else {
-	HighPlayerHeight = PlayerPrefs.GetFloat("PlayerHeight");
+	PlayerHeight = PlayerPrefs.GetFloat("PlayerHeight");
 }
-	Player1.transform.localScale = new Vector3(1f, HighPlayerHeight, 1f);
-	// The arguments here are passed straight through; the 101 preset swaps its own values back
-	// into this same order.
+	Player1.transform.localScale = new Vector3(1f, PlayerHeight, 1f);
 	PlayerStats(PlayerPrefs.GetFloat("PlayerPower"), 
 				PlayerPrefs.GetFloat("PlayerHealth"), 
 				PlayerPrefs.GetFloat("PlayerDefense"),
@@ -482,36 +478,32 @@ int LIFE = PlayerPrefs.GetInt("LIFE");
 float CalculateLife = LIFE;
 CalculateLife *= 2.5f;
 
-int LIFE2 = PlayerPrefs.GetInt("LIFE");
-float CalculateLife2 = LIFE2;
-CalculateLife2 *= 2.5f;
+int STAMINA = PlayerPrefs.GetInt("STAMINA");
+float CalculateStamina = STAMINA;
+CalculateStamina *= 2.5f;
 
-int LIFE3 = PlayerPrefs.GetInt("STAMINA");
-float CalculateLife3 = LIFE3;
-CalculateLife3 *= 2.5f;
+int SPEED = PlayerPrefs.GetInt("SPEED");
+float CalculateSpeed = SPEED;
+CalculateSpeed *= 2.5f;
 
-int LIFE4 = PlayerPrefs.GetInt("SPEED");
-float CalculateLife4 = LIFE4;
-CalculateLife4 *= 2.5f;
-
-int LIFE5 = PlayerPrefs.GetInt("DEFENSE");
-float CalculateLife5 = LIFE5;
-CalculateLife5 *= 2.5f;
+int DEFENSE = PlayerPrefs.GetInt("DEFENSE");
+float CalculateDefense = DEFENSE;
+CalculateDefense *= 2.5f;
 
 // With Power 50, Speed 50 and no boosts, damage is 65 × 0.8 × 0.75 × 2.5 × 0.65, which is about
 // 63.4.
-Player1.GetComponent<InputScript>().DamagePercentage =	(15 + Power) * (0.70f + (Speed/500f)) * 0.75f * (1 + BoostPrefs/100) * (1 + CalculateLife2/100) * 2.5f * 0.65f;
+Player1.GetComponent<InputScript>().DamagePercentage =	(15 + Power) * (0.70f + (Speed/500f)) * 0.75f * (1 + BoostPrefs/100) * (1 + CalculateLife/100) * 2.5f * 0.65f;
 						
 Player1.GetComponent<HealthScript>().lifePercentage = LifeP * (1 + BoostPrefs/100) * (1 + CalculateLife/100);
 						
-Player1.GetComponent<HealthScript>().StartEnergy = (70 + Stamina/1.75f) * (1 + BoostPrefs/100) * (1 + CalculateLife3/100);
-Player1.GetComponent<HealthScript>().energyRegen = (7 + Stamina/50f) * (1 + BoostPrefs/100) * (1 + CalculateLife3/100);
+Player1.GetComponent<HealthScript>().StartEnergy = (70 + Stamina/1.75f) * (1 + BoostPrefs/100) * (1 + CalculateStamina/100);
+Player1.GetComponent<HealthScript>().energyRegen = (7 + Stamina/50f) * (1 + BoostPrefs/100) * (1 + CalculateStamina/100);
 
-Player1.GetComponent<InputScript>().DodgeChance = Speed * 0.65f * (1 + BoostPrefs/100) * (1 + CalculateLife4/100);
-Player1.GetComponent<HealthScript>().StartDodgeChance = Speed * 0.65f * (1 + BoostPrefs/100) * (1 + CalculateLife4/100);
+Player1.GetComponent<InputScript>().DodgeChance = Speed * 0.65f * (1 + BoostPrefs/100) * (1 + CalculateSpeed/100);
+Player1.GetComponent<HealthScript>().StartDodgeChance = Speed * 0.65f * (1 + BoostPrefs/100) * (1 + CalculateSpeed/100);
 
-Player1.GetComponent<HealthScript>().DefenseF = Defense * (1 + BoostPrefs/100) * (1 + CalculateLife5/100);
-Player1.GetComponent<InputScript>().DefenseF = Defense * (1 + BoostPrefs/100) * (1 + CalculateLife5/100);
+Player1.GetComponent<HealthScript>().DefenseF = Defense * (1 + BoostPrefs/100) * (1 + CalculateDefense/100);
+Player1.GetComponent<InputScript>().DefenseF = Defense * (1 + BoostPrefs/100) * (1 + CalculateDefense/100);
 
 
 }else{ //USUAL
@@ -552,9 +544,9 @@ int LastScene = PlayerPrefs.GetInt("LastScene");
 if(LastScene == 10){ //PACMAN
 
 // Each REDUCEDDAMAGE level cuts the enemy's damage by 2.5%.
-int LIFE = PlayerPrefs.GetInt("REDUCEDDAMAGE");
-float CalculateLife = LIFE;
-CalculateLife *= 2.5f;
+int REDUCEDDAMAGE = PlayerPrefs.GetInt("REDUCEDDAMAGE");
+float CalculateReducedDamage = REDUCEDDAMAGE;
+CalculateReducedDamage *= 2.5f;
 
 // Scene 50 cannot reach this point inside the scene-10 branch, so MoreDmg is always 1 here.
 if(LastScene == 50){
@@ -563,7 +555,7 @@ if(LastScene == 50){
 	MoreDmg = 1;
 }
 
-Player2.GetComponent<InputScript>().DamagePercentage =	(15 + Power) * (0.70f + (Speed/500f)) * 0.75f * (1 - CalculateLife/100) * (MoreDmg) * 2.5f * 1.40f * 0.65f * (1 - Player1Defense/500f);
+Player2.GetComponent<InputScript>().DamagePercentage =	(15 + Power) * (0.70f + (Speed/500f)) * 0.75f * (1 - CalculateReducedDamage/100) * (MoreDmg) * 2.5f * 1.40f * 0.65f * (1 - Player1Defense/500f);
 							
 }else{
 	
