@@ -21,7 +21,7 @@ public class WinBoard : MonoBehaviour {
 	public Text TotalPointsText;
 	
 	float TotalPointsF;
-	float TotalPointsF1;
+	float SavedPointsF;
 	
 	public bool WinningByPointsBool;
 	
@@ -62,7 +62,7 @@ public class WinBoard : MonoBehaviour {
 				VictoryPointsText.text = "50";
 				
 				TotalPointsF = 50;
-				TotalPointsF1 = 50;
+				SavedPointsF = 50;
 				
 			}
 			
@@ -75,7 +75,7 @@ public class WinBoard : MonoBehaviour {
 				VictoryPointsText.text = "250";
 				
 				TotalPointsF = 125;
-				TotalPointsF1 = 125;
+				SavedPointsF = 125;
 				
 			}
 			
@@ -87,7 +87,7 @@ public class WinBoard : MonoBehaviour {
 				VictoryPointsText.text = "500";
 				
 				TotalPointsF = 150;
-				TotalPointsF1 = 150;
+				SavedPointsF = 150;
 				
 			}
 			
@@ -171,7 +171,7 @@ public class WinBoard : MonoBehaviour {
 				VictoryLooseText.text = "LOSER";
 				
 				TotalPointsF = 125;
-				TotalPointsF1 = 125;
+				SavedPointsF = 125;
 				
 				PlayerPrefs.SetInt("WinPlayOFFS", 0);				
 			}
@@ -184,7 +184,7 @@ public class WinBoard : MonoBehaviour {
 				VictoryPointsText.text = "100";
 				
 				TotalPointsF = 100;
-				TotalPointsF1 = 100;
+				SavedPointsF = 100;
 				
 				
 			}
@@ -196,7 +196,7 @@ public class WinBoard : MonoBehaviour {
 				VictoryPointsText.text = "250";
 				
 				TotalPointsF = 250;
-				TotalPointsF1 = 250;
+				SavedPointsF = 250;
 				
 				
 			}
@@ -208,7 +208,7 @@ public class WinBoard : MonoBehaviour {
 				VictoryPointsText.text = "500";
 				
 				TotalPointsF = 500;
-				TotalPointsF1 = 500;
+				SavedPointsF = 500;
 				
 			}
 			
@@ -226,7 +226,7 @@ public class WinBoard : MonoBehaviour {
 				VictoryLooseText.text = "WINNER";
 				
 				TotalPointsF = 250;
-				TotalPointsF1 = 250;
+				SavedPointsF = 250;
 				
 				PlayerPrefs.SetInt("WinPlayOFFS", 1);
 			}
@@ -239,7 +239,7 @@ public class WinBoard : MonoBehaviour {
 				VictoryLooseText.text = "WINNER";
 				
 				TotalPointsF = 100;
-				TotalPointsF1 = 100;
+				SavedPointsF = 100;
 				
 				string EnemyNameString = PlayerPrefs.GetString("LeagueEnemy");
 				Debug.Log("ENEMY STRING : " + EnemyNameString);
@@ -361,7 +361,7 @@ public class WinBoard : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// TotalPointsF1 is the amount actually saved, while TotalPointsF drives the animated board,
+	/// SavedPointsF is the amount actually saved, while TotalPointsF drives the animated board,
 	/// and the two use different weights.
 	/// </summary>
 	IEnumerator ShowWinBoard()
@@ -371,28 +371,28 @@ public class WinBoard : MonoBehaviour {
 			// In quick fight and career, hits and the opponent's blocks count double and remaining
 			// health is worth up to 500, e.g. base 100, 20 hits, 5 blocks, half health gives
 			// 100+40+10+250=400.
-			TotalPointsF1 = TotalPointsF1 + (Player1.GetComponent<InputScript>().TotalHits * 2);
+			SavedPointsF = SavedPointsF + (Player1.GetComponent<InputScript>().TotalHits * 2);
 			
-			TotalPointsF1 = TotalPointsF1 + (Player2.GetComponent<InputScript>().TotalBlocks * 2);
+			SavedPointsF = SavedPointsF + (Player2.GetComponent<InputScript>().TotalBlocks * 2);
 			
 			// life/StartLife is assumed to be float division; with integer fields it would be 0
 			// until health is full.
-			TotalPointsF1 = TotalPointsF1 + ((Player1.GetComponent<HealthScript>().life / Player1.GetComponent<HealthScript>().StartLife) * 500);
+			SavedPointsF = SavedPointsF + ((Player1.GetComponent<HealthScript>().life / Player1.GetComponent<HealthScript>().StartLife) * 500);
 			
 		}
 		else
 		{
-			TotalPointsF1 = TotalPointsF1 + (Player1.GetComponent<InputScript>().TotalHits);
+			SavedPointsF = SavedPointsF + (Player1.GetComponent<InputScript>().TotalHits);
 			
-			TotalPointsF1 = TotalPointsF1 + (Player2.GetComponent<InputScript>().TotalBlocks);
+			SavedPointsF = SavedPointsF + (Player2.GetComponent<InputScript>().TotalBlocks);
 			
-			TotalPointsF1 = TotalPointsF1 + ((Player1.GetComponent<HealthScript>().life / Player1.GetComponent<HealthScript>().StartLife) * 250);
+			SavedPointsF = SavedPointsF + ((Player1.GetComponent<HealthScript>().life / Player1.GetComponent<HealthScript>().StartLife) * 250);
 		}
 		
 		float CurPlayerPoints = PlayerPrefs.GetFloat("PlayerPoints");
 		// Points are saved before the first wait, so leaving the scene during the animation still
 		// keeps them.
-		PlayerPrefs.SetFloat("PlayerPoints", CurPlayerPoints + TotalPointsF1);
+		PlayerPrefs.SetFloat("PlayerPoints", CurPlayerPoints + SavedPointsF);
 		
 		
 		yield return new WaitForSeconds(0.65f);
