@@ -24,7 +24,7 @@ public class CornerMiniGame : MonoBehaviour
     {
         CurrentSize += 1;
         Debug.Log("Press");
-        RectTransform RT = ProgressBarImg.GetComponent(typeof(RectTransform)) as RectTransform;
+        RectTransform RT = ProgressBarImg.GetComponent<RectTransform>();
         RT.sizeDelta = new Vector2(RT.sizeDelta.x, CurrentSize * SizeMultiplicator);
         if (RT.sizeDelta.y > MaxSizeF)
         {
@@ -40,7 +40,7 @@ public class CornerMiniGame : MonoBehaviour
        
        // The bar's laid-out height becomes the full mark, so each step is height / IntervallGet:
        // height 300 with IntervallGet 20 gives 15 per step.
-       RectTransform RT = ProgressBarImg.GetComponent(typeof(RectTransform)) as RectTransform;
+       RectTransform RT = ProgressBarImg.GetComponent<RectTransform>();
         MaxSizeF = RT.sizeDelta.y;
 
         SizeMultiplicator = MaxSizeF / IntervallGet;
@@ -57,7 +57,7 @@ public class CornerMiniGame : MonoBehaviour
         
         // Starts one step up instead of empty, and records where the knockout camera stands.
         CurrentSize = 1;
-        RectTransform RT = ProgressBarImg.GetComponent(typeof(RectTransform)) as RectTransform;
+        RectTransform RT = ProgressBarImg.GetComponent<RectTransform>();
         RT.sizeDelta = new Vector2(RT.sizeDelta.x, CurrentSize * SizeMultiplicator);
 
         CamStartPos = KoCamera.transform.position;
@@ -67,7 +67,7 @@ public class CornerMiniGame : MonoBehaviour
 	void Update ()
     {
         timer += Time.deltaTime;
-        RectTransform RT = ProgressBarImg.GetComponent(typeof(RectTransform)) as RectTransform;
+        RectTransform RT = ProgressBarImg.GetComponent<RectTransform>();
         // A lerp factor of 1 puts the bar straight at the target height.
         RT.sizeDelta = Vector2.Lerp(RT.sizeDelta, new Vector2(RT.sizeDelta.x, CurrentSize * SizeMultiplicator), 1);
 

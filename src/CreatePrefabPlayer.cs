@@ -228,7 +228,7 @@ public class CreatePrefabPlayer : MonoBehaviour
                         Player2Beard[PlayerPrefs.GetInt("EnemyBeard")].SetActive(true);
                         ColorSwitchString = PlayerPrefs.GetString("EnemyBeardColor");
                         ColorSwitchFunc();
-                        Player2Beard[PlayerPrefs.GetInt("EnemyBeard")].GetComponent<Renderer>().materials[0].SetColor("_Color", HairColorSetup); ;
+                        Player2Beard[PlayerPrefs.GetInt("EnemyBeard")].GetComponent<Renderer>().materials[0].SetColor("_Color", HairColorSetup);
                     }
                 }
                 break;

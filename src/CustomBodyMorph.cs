@@ -25,7 +25,7 @@ public class CustomBodyMorph : MonoBehaviour
         // unset key loads BodyNormal0.
         if (FatFloat * 100 > 50)
         {                       
-            Texture tNormalText = Resources.Load("Normals/BodyNormal" + 4.ToString()) as Texture;
+            Texture tNormalText = Resources.Load("Normals/BodyNormal4") as Texture;
             PlayerMesh.GetComponent<Renderer>().materials[1].SetTexture("_NormalMap", tNormalText);
         }
         else {

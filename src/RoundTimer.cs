@@ -46,9 +46,9 @@ public class RoundTimer : MonoBehaviour {
 		}
 		
 		// Once the seconds round to 0, one minute is taken off and the seconds go back to 60.
-		if (timer < 00.49f) {
+		if (timer < 0.49f) {
 			TimeInt -= 1;
-			timer = 00.00f + 60f;
+			timer = 60f;
 		}
 		
 		// The warning sound plays once, in the last ten seconds. SpeedTime goes back to normal

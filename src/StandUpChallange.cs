@@ -191,7 +191,7 @@ public class StandUpChallange : MonoBehaviour {
 		{
 			PlayerPrefs.SetInt("HardCore",0);
 		}
-		var screenResolution = (float)(Camera.main.pixelWidth / (float)Camera.main.pixelHeight);
+		var screenResolution = Camera.main.pixelWidth / (float)Camera.main.pixelHeight;
 		realx = 16.0f / 9.0f;
 		// Corrects the scale against a 16:9 screen. On 16:9, realx is 1. On 4:3, it is 1 + 1.778 -
 		// 1.333 ≈ 1.444, so the model shrinks to about 1.15 / 1.444 ≈ 0.8 of its size.

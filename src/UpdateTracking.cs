@@ -92,8 +92,7 @@ public class UpdateTracking : MonoBehaviour {
 		// for the next attempt.
 		if (w.error == null)
 		{
-			string Vergleichen = w.text;
-			Debug.Log(Vergleichen);
+			Debug.Log(w.text);
 			
 			if (w.isDone == true)
 			{

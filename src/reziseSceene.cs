@@ -10,11 +10,7 @@ public class reziseSceene : MonoBehaviour {
 	
 	void Awake(){
 
-		float CalTarget = SetUpX / Camera.main.pixelWidth;
-	
-		float CurrRes = (float)Camera.main.pixelWidth / (float)Camera.main.pixelHeight;
-		
-		float CurrTarget = (float)SetUpX / (float)Camera.main.pixelHeight;
+		float CurrRes = (float)Camera.main.pixelWidth / Camera.main.pixelHeight;
 		
 		float TargetRes = SetUpX / SetUpY;
 		

@@ -53,8 +53,6 @@ namespace UnityEngine {
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
-        public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
-
         public T AddComponent<T>() where T : Component, new() {
             var component = new T { gameObject = this, name = name };
             components.Add(component);
@@ -71,7 +69,6 @@ namespace UnityEngine {
         internal bool awoken, started;
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
     }
 
     public class Behaviour : Component {
